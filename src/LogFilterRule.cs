@@ -1,0 +1,34 @@
+/*
+ * Turns a matcher and a fixed verdict into a filter rule.
+ */
+namespace Lantenix.Common.Logging
+{
+	public class LogFilterRule : ILogFilterRule
+	{
+		private readonly ILogMatcher _matcher;
+
+		public LogFilterRule(ILogMatcher matcher, bool shouldLog)
+		{
+			_matcher = matcher;
+			ShouldLog = shouldLog;
+		}
+
+		public bool ShouldLog { get; }
+
+		/// <summary>
+		/// The matcher sees only category, caller type name, line number and level; a miss gives
+		/// NotSupported so the filter moves on.
+		/// </summary>
+		ILogFilterResult ILogFilterRule.ShouldLog<TTarget>(LogEntry entry)
+		{
+			return _matcher.IsMatch<TTarget>(entry.Category, entry.Caller.TypeName, entry.Caller.LineNumber, entry.LogLevel)
+				? LogFilterResults.GetShouldLog(ShouldLog)
+				: LogFilterResults.NotSupported;
+		}
+
+		public override string ToString()
+		{
+			return $"{(ShouldLog ? "✔" : "❌")} {_matcher}";
+		}
+	}
+}
