@@ -1,33 +1,15 @@
-using System;
+/*
+ * The standard chain without an application name: machine name decorator over the basic builder.
+ */
 using System.Collections.Generic;
 
 namespace Lantenix.Common.Logging
 {
-    public class DefaultLog : ILog
-    {
-        private readonly ILog _instance;
-
-        public DefaultLog(IEnumerable<ILogTarget> logTargets)
-        {
-            _instance = new CurrentMachineNameDecorator(new BasicLogBuilder(logTargets));
-        }
-
-        public ILogEntryAsync This(
-            Func<string> message,
-            string callerFilePath,
-            string callerMemberName,
-            int callerLineNumber = -1)
-        {
-            return _instance.This(message, callerFilePath, callerMemberName, callerLineNumber);
-        }
-
-        public ILogEntrySync ThisSync(
-            Func<string> message,
-            string callerFilePath,
-            string callerMemberName,
-            int callerLineNumber = -1)
-        {
-            return _instance.ThisSync(message, callerFilePath, callerMemberName, callerLineNumber);
-        }
-    }
+	public partial class DefaultLog
+	{
+		public DefaultLog(IEnumerable<ILogTarget> logTargets)
+		{
+			_instance = new CurrentMachineNameDecorator(new BasicLogBuilder(logTargets));
+		}
+	}
 }

@@ -8,7 +8,7 @@ using System.Diagnostics;
 
 namespace Lantenix.Common.Logging
 {
-	public class DefaultLog : ILog
+	public partial class DefaultLog : ILog
 	{
 		private readonly ILog _instance;
 
