@@ -25,7 +25,8 @@ namespace Lantenix.Common.Logging
         {
             // The summary is built before _lap is set, so the first lap reports only the total and
             // later laps also give the time since the previous lap.
-            _logPassForLocation(() => "Lap " + lapDescription() + ": " + GetSummary()).Trace();
+            var summary = GetSummary();
+            _logPassForLocation(() => "Lap " + lapDescription() + ": " + summary).Trace();
             _lap = DateTimeOffset.Now;
         }
 
