@@ -24,7 +24,7 @@ namespace Lantenix.Common.Logging
             [CallerLineNumber] int callerLineNumber = -1
         )
         {
-            return new Section(messageFunc => log.This(() => messageFunc() + ": " + sectionMessage()).WithCallerInfo(callerFilePath, callerMemberName, callerLineNumber), getOptions ?? (@as => @as));
+            return new Section(messageFunc => log.This(() => messageFunc() + ": " + sectionMessage()).WithCallerInfo(callerFilePath, callerMemberName, callerLineNumber), getOptions ?? (options => options));
         }
 
         public static Task Error(this ILogEntryAsync entry)
