@@ -56,12 +56,12 @@ namespace Lantenix.Common.Logging
 			return WithLogEntry(_logEntry.WithException(exception));
 		}
 
-		ILogEntryAsync ILogEntry<ILogEntryAsync>.WithMachineName(		Func<string> machineNameFactory)
+		ILogEntryAsync ILogEntry<ILogEntryAsync>.WithMachineName(Func<string> machineNameFactory)
 		{
 			return WithLogEntry(_logEntry.WithFactories(_logEntry.GetFactories().WithMachineNameFactory(machineNameFactory)));
 		}
 
-		ILogEntryAsync ILogEntry<ILogEntryAsync>.WithApplicationName(		Func<string> applicationNameFactory)
+		ILogEntryAsync ILogEntry<ILogEntryAsync>.WithApplicationName(Func<string> applicationNameFactory)
 		{
 			return WithLogEntry(_logEntry.WithFactories(_logEntry.GetFactories().WithApplicationNameFactory(
 				applicationNameFactory)));
