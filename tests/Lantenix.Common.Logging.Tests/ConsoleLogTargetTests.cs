@@ -1,5 +1,5 @@
 /*
- * Jobs 5 and 6, through a ConsoleLogTarget whose output is redirected: timed sections, and one
+ * Through a ConsoleLogTarget whose output is redirected: timed sections, and one
  * formatted line for each entry the target's filter lets through.
  */
 using System;

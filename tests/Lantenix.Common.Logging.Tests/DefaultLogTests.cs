@@ -1,5 +1,5 @@
 /*
- * Jobs 1 to 3: entries through the standard chain, finished at a level, and shaped before sending.
+ * Entries through the standard chain, finished at a level, and shaped before sending.
  */
 using System;
 using System.Diagnostics;

@@ -1,5 +1,5 @@
 /*
- * Jobs 10 and 11: per-target filters, their rules and matchers, and how a rule describes itself.
+ * Per-target filters, their rules and matchers, and how a rule describes itself.
  */
 using Xunit;
 

@@ -1,5 +1,5 @@
 /*
- * Jobs 8 and 9: one line per entry, plain and with aligned columns.
+ * One line per entry, plain and with aligned columns.
  */
 using System;
 using Xunit;

@@ -1,5 +1,5 @@
 /*
- * Job 7: entries reach System.Diagnostics.Trace by level, written before Log returns.
+ * Entries reach System.Diagnostics.Trace by level, written before Log returns.
  */
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 /*
- * Job 13: entries built by hand, their lazily read factories, and the captured caller.
+ * Entries built by hand, their lazily read factories, and the captured caller.
  */
 using System;
 using Xunit;

@@ -1,5 +1,5 @@
 /*
- * Job 4: a log scoped to a type gives the type's namespace as category and its friendly name as
+ * A log scoped to a type gives the type's namespace as category and its friendly name as
  * TypeName, which filters match and formatters print.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * Job 12: a log that takes the whole chain, never builds the message and sends nothing.
+ * A log that takes the whole chain, never builds the message and sends nothing.
  */
 using Xunit;
 
